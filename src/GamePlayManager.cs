@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GamePlayManager : MonoBehaviour {
+    public static int GAinedXp;
+}
