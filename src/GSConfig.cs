@@ -56,6 +56,10 @@ public class GSConfig : MonoBehaviour {
             PlayerPrefsX.SetIntArray("objCollectedCount", objCollectList);
         }
         print("------- GSCOnfig start 22::" + objCollectList.Length);
+
+        Prime31.GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+        Prime31.GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+        Prime31.PlayGameServices.authenticate();
     }
 
 
@@ -86,62 +90,77 @@ public class GSConfig : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 5)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_1);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 15)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_2);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 25)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_3);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 30)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_4);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 35)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_5);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 6)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_6);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 21)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_7);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 31)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_8);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 10)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_9);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 50)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_10);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 80)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_11);
         }
 
         if (GamePlayManager.GAinedXp >= 1000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_12);
         }
 
         if (GamePlayManager.GAinedXp >= 5000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_13);
         }
 
         if (GamePlayManager.GAinedXp >= 10000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_14);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked) >= 10)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_15);
         }
     }
 
@@ -151,6 +170,7 @@ public class GSConfig : MonoBehaviour {
 
     public static void ShowSavedGames()
     {
+        Prime31.PlayGameServices.showSavedGames();
     }
 
     public static void SaveMyDataSavedGames()
@@ -163,6 +183,7 @@ public class GSConfig : MonoBehaviour {
 
         string myString = PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked, 1) + "_" + dataa;
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(myString);
+        Prime31.PlayGameServices.saveSnapshot("SavedGame", bytes);
 
   
      }

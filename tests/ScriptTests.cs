@@ -14,6 +14,8 @@ public class ScriptTests
         GoogleIAB.owned.Clear();
         iTween.tweens.Clear();
         GSConfig.objCollectList = new int[18];
+        GSConfig.isSignG = false;
+        PlayGameServices.achievements.Clear();
     }
 
     static void AssertGranted(int noAds, int levels, int trains, bool levelLocksShown, bool trainLocksShown)
@@ -97,5 +99,35 @@ public class ScriptTests
         PlayerPrefsX.SetIntArray("objCollectedCount", new[] { 4, 0, 2 });
         LevelSelectionScene.Load();
         Assert.Equal(new[] { 4, 0, 2 }, GSConfig.objCollectList);
+    }
+
+    [Fact]
+    public void GSConfigStartSignsIn()
+    {
+        LevelSelectionScene.Load();
+        Assert.True(GSConfig.isSignG);
+    }
+
+    [Fact]
+    public void CheckAchievmentsUnlocksTheAchievementsReached()
+    {
+        PlayerPrefs.SetInt(GlobalVariables.sTotalUnlockedLevels, 25);
+        PlayerPrefs.SetInt(GlobalVariables.sTotalStarsGained, 50);
+        PlayerPrefs.SetInt(GlobalVariables.sTotalTrainsUnlocked, 9);
+        GamePlayManager.GAinedXp = 5000;
+        GSConfig.CheckAchievments();
+        string[] expected = { GSConfig.ACH_1, GSConfig.ACH_2, GSConfig.ACH_3, GSConfig.ACH_6, GSConfig.ACH_7, GSConfig.ACH_9, GSConfig.ACH_10, GSConfig.ACH_12, GSConfig.ACH_13 };
+        Assert.Equal(expected.OrderBy(id => id), PlayGameServices.achievements.OrderBy(id => id));
+    }
+
+    [Fact]
+    public void SaveMyDataSavedGamesSavesTheProgress()
+    {
+        PlayerPrefs.SetInt(GlobalVariables.sTotalUnlockedLevels, 3);
+        PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable, 120);
+        PlayerPrefs.SetInt(GlobalVariables.sTotalTrainsUnlocked, 2);
+        for (int i = 0; i < 3; i++) PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel + i, 3 - i);
+        GSConfig.SaveMyDataSavedGames();
+        Assert.Equal(System.Text.Encoding.UTF8.GetBytes("3_120_2_321"), PlayGameServices.snapshots["SavedGame"]);
     }
 }
