@@ -175,14 +175,14 @@ public class GSConfig : MonoBehaviour {
 
     public static void SaveMyDataSavedGames()
     {
-        string dataa = string.Empty;
+        string levelStars = string.Empty;
         for (int i = 0; i < PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels); i++)
         {
-            dataa += PlayerPrefs.GetInt(GlobalVariables.sStarsGainedInEachLevel+i.ToString());
+            levelStars += PlayerPrefs.GetInt(GlobalVariables.sStarsGainedInEachLevel+i.ToString());
         }
 
-        string myString = PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked, 1) + "_" + dataa;
-        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(myString);
+        string savedGame = PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable, 1) + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked, 1) + "_" + levelStars;
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(savedGame);
         Prime31.PlayGameServices.saveSnapshot("SavedGame", bytes);
 
   
